@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ExitScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetKeyDown(KeyCode.Escape)){
+			Application.LoadLevel ("Home");
+		}
+
+		if (Input.GetKeyDown(KeyCode.Escape) && Application.loadedLevelName == "Home") {
+			Application.Quit ();
+		}
+	}
+}
