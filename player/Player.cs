@@ -61,8 +61,9 @@ public class Player
             .Select(b => (b, m: b.GetType().GetMethod(parts[0], BindingFlags.Instance | BindingFlags.Public)))
             .FirstOrDefault(t => t.m != null);
         if (target.m == null) { Console.WriteLine("no button calls " + parts[0]); return; }
-        object[] args = target.m.GetParameters().Length == 0 ? null
-            : new object[] { int.TryParse(parts.ElementAtOrDefault(1), out var i) ? i : Find(parts.ElementAtOrDefault(1)) };
+        var parameter = target.m.GetParameters().FirstOrDefault();
+        object[] args = parameter == null ? null
+            : new object[] { parameter.ParameterType == typeof(int) ? int.Parse(parts[1]) : Find(parts[1]) };
         try { target.m.Invoke(target.b, args); }
         catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
         Frame();
@@ -97,7 +98,8 @@ public class Player
             var parts = o.GetComponents<Component>().Select(c => c switch
             {
                 Image i => $"image={i.sprite?.name ?? "none"} alpha={Number(i.color.a)}{(i.enabled ? "" : " disabled")}",
-                SpriteRenderer r => $"sprite={r.sprite?.name ?? "none"}",
+                SpriteRenderer r => $"sprite={r.sprite?.name ?? "none"}" + (r.sprite == null ? "" : $" size={Number(r.sprite.bounds.size.x * o.transform.localScale.x)}x{Number(r.sprite.bounds.size.y * o.transform.localScale.y)}"),
+                Camera k => $"view={Number(k.rect.x)},{Number(k.rect.y)},{Number(k.rect.width)},{Number(k.rect.height)}",
                 Text t => $"text=\"{t.text}\"",
                 _ => null,
             }).Where(p => p != null);

@@ -36,7 +36,11 @@ sealed class Game : AssemblyLoadContext
     /// <summary>Ends the launch as the app's end does: the preferences are saved.</summary>
     public void Stop() => player.GetType().GetMethod("Stop").Invoke(player, null);
 
-    public Type Type(string name) => LoadFromAssemblyName(new AssemblyName(name.StartsWith("UnityEngine") ? "Stubs" : "Game")).GetType(name);
+    public Type Type(string name) => Assemblies.Select(a => a.GetType(name)).First(t => t != null);
+
+    /// <summary>The line that `show` printed for that object, or null when it is not shown.</summary>
+    public static string Shown(string shown, string name) =>
+        shown.Split('\n').FirstOrDefault(l => l == name || l.StartsWith(name + " "));
 
     public static string NewPrefs() => Directory.CreateTempSubdirectory("prefs").FullName;
 }
