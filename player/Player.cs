@@ -52,11 +52,11 @@ public class Player
     static GameObject Find(string name) =>
         Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
 
-    /// <summary>A UI button: calls that public method of the scene's script that has it.</summary>
+    /// <summary>A UI button: calls that public method of the scene's script that has it, the named object's first.</summary>
     static void Click(string arg)
     {
         var parts = arg.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-        var target = Engine.Objects.Where(o => o.activeInHierarchy)
+        var target = Engine.Objects.Where(o => o.activeInHierarchy).OrderBy(o => o.name != parts.ElementAtOrDefault(1))
             .SelectMany(o => o.GetComponents<MonoBehaviour>())
             .Select(b => (b, m: b.GetType().GetMethod(parts[0], BindingFlags.Instance | BindingFlags.Public)))
             .FirstOrDefault(t => t.m != null);
@@ -99,6 +99,7 @@ public class Player
                 Image i => $"image={i.sprite?.name ?? "none"} alpha={Number(i.color.a)}{(i.enabled ? "" : " disabled")}",
                 SpriteRenderer r => $"sprite={r.sprite?.name ?? "none"}",
                 Text t => $"text=\"{t.text}\"",
+                UnityEngine.UI.Extensions.SoftMaskScript m => $"cutoff={Number(m.CutOff)}",
                 _ => null,
             }).Where(p => p != null);
             Console.WriteLine(string.Join(" ", new[] { o.name }.Concat(parts)));

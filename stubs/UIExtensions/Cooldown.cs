@@ -1,10 +1,10 @@
-// Stand-in for the UI library's SoftMaskScript and CooldownButton (UnityEngine.UI.Extensions):
-// the mask's CutOff, and a button whose elapsed time runs from 0 up to its timeout once pressed.
+// Stand-in for the UI library's SoftMaskScript and CooldownButton (UnityEngine.UI.Extensions): the
+// mask's CutOff, and a button whose elapsed time runs from 0 up to its timeout once pressed.
 namespace UnityEngine.UI.Extensions
 {
     public class SoftMaskScript : MonoBehaviour
     {
-        public float CutOff = 0;
+        public float CutOff;
     }
 
     public class CooldownButton : MonoBehaviour
@@ -13,6 +13,7 @@ namespace UnityEngine.UI.Extensions
         public float CooldownTimeElapsed;
         bool coolingDown;
 
+        /// <summary>The press, as the UI delivers it: the cooldown starts again from 0.</summary>
         public void OnPointerDown()
         {
             coolingDown = true;

@@ -22,6 +22,7 @@ namespace UnityEngine.UI.Extensions.Examples
 		public void UpdateData(List<Example03CellDto> data)
 		{
 			cellData = data;
+			// The controller gets the new count before UpdateContents redraws the cells.
 			scrollPositionController.SetDataCount(cellData.Count);
 			UpdateContents();
 		}
