@@ -52,11 +52,11 @@ public class Player
     static GameObject Find(string name) =>
         Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
 
-    /// <summary>A UI button: calls that public method of the scene's script that has it.</summary>
+    /// <summary>A UI button: calls that public method of the scene's script that has it, the named object's first.</summary>
     static void Click(string arg)
     {
         var parts = arg.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-        var target = Engine.Objects.Where(o => o.activeInHierarchy)
+        var target = Engine.Objects.Where(o => o.activeInHierarchy).OrderBy(o => o.name != parts.ElementAtOrDefault(1))
             .SelectMany(o => o.GetComponents<MonoBehaviour>())
             .Select(b => (b, m: b.GetType().GetMethod(parts[0], BindingFlags.Instance | BindingFlags.Public)))
             .FirstOrDefault(t => t.m != null);
@@ -101,6 +101,7 @@ public class Player
                 SpriteRenderer r => $"sprite={r.sprite?.name ?? "none"}" + (r.sprite == null ? "" : $" size={Number(r.sprite.bounds.size.x * o.transform.localScale.x)}x{Number(r.sprite.bounds.size.y * o.transform.localScale.y)}"),
                 Camera k => $"view={Number(k.rect.x)},{Number(k.rect.y)},{Number(k.rect.width)},{Number(k.rect.height)}",
                 Text t => $"text=\"{t.text}\"",
+                UnityEngine.UI.Extensions.SoftMaskScript m => $"cutoff={Number(m.CutOff)}",
                 _ => null,
             }).Where(p => p != null);
             Console.WriteLine(string.Join(" ", new[] { o.name }.Concat(parts)));
