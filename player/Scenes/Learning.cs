@@ -1,5 +1,4 @@
-// The learning scenes that MainMenu opens, each with its script and the objects it reads; the
-// monkey background starts clear, for the scripts fade it in at the reward.
+// The learning scenes that MainMenu opens, each with its script and the objects it reads.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -31,23 +30,12 @@ static partial class Scenes
 
     static void MatchOnly()
     {
-        Stage();
-        var match = Script<Match>();
-        match._BG_Monkey.color = new Color(1, 1, 1, 0);
+        var match = Quiz<Match>();
         // The script points these at the pictures picked; the scene has no objects of its own for them.
         match.ftSrAni.SetActive(false);
         match.stSrAni.SetActive(false);
     }
 
-    static void FindOnly()
-    {
-        Stage();
-        Script<Find>()._BG_Monkey.color = new Color(1, 1, 1, 0);
-    }
-
-    static void SpelPowerOnly()
-    {
-        Stage();
-        Script<SpelPower>()._BG_Monkey.color = new Color(1, 1, 1, 0);
-    }
+    static void FindOnly() => Quiz<Find>();
+    static void SpelPowerOnly() => Quiz<SpelPower>();
 }

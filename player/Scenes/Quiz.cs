@@ -1,6 +1,6 @@
 // The quiz scenes that MainMenu opens (the number after, before or between, the largest and the
-// smallest), each with its script and the objects it reads; the monkey background starts clear,
-// for the script fades it in at the reward.
+// smallest, and Match, Find, SpelPower), each with its script and the objects it reads; the monkey
+// background starts clear, for the script fades it in at the reward.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,10 +12,11 @@ static partial class Scenes
     static void LargestOnly() => Quiz<LargestScript>();
     static void SmallestOnly() => Quiz<SmallestScript>();
 
-    static void Quiz<T>() where T : MonoBehaviour
+    static T Quiz<T>() where T : MonoBehaviour
     {
         Stage();
-        var monkey = (Image)typeof(T).GetField("_BG_Monkey").GetValue(Script<T>());
-        monkey.color = new Color(1, 1, 1, 0);
+        var script = Script<T>();
+        ((Image)typeof(T).GetField("_BG_Monkey").GetValue(script)).color = new Color(1, 1, 1, 0);
+        return script;
     }
 }
