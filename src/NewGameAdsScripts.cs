@@ -34,7 +34,8 @@ public class NewGameAdsScripts : MonoBehaviour {
     	try{
 
     	        // All three must hold: nothing shown yet, a finished picture download, and an
-    	        // accepted package name. Otherwise the promotion objects are hidden.
+    	        // accepted package name. Otherwise the promotion objects are hidden and the next fetch
+    	        // runs: the name on one visit, the picture on a later one.
     	        if(NewAdsDisplayed == false && LoadTextureFromURI.getLoadTextureFromURI() != null && LoadTextureFromURI.getLoadTextureFromURI().TextureDownloadedFromUrl ==  true
               && LoadTextureFromURI.getLoadTextureFromURI().AdPackageName.Length > 0){
              //if downloaded from the url then update the texture
@@ -63,6 +64,9 @@ public class NewGameAdsScripts : MonoBehaviour {
                NewGameAdsImage.SetActive(false);
              CloseNewGame.SetActive(false);
              GrayBackground.SetActive(false);
+             if(LoadTextureFromURI.getLoadTextureFromURI() == null) new LoadTextureFromURI();
+             StartCoroutine(LoadTextureFromURI.Instance.GetPackageNameAsync());
+             StartCoroutine(LoadTextureFromURI.Instance.CallAdDownloadAsync());
           }
           
           }catch{}

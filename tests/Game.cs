@@ -15,7 +15,8 @@ sealed class Game : AssemblyLoadContext
     public Game(string prefs, string scene = "Home", string proxy = null, string installed = null) : base(isCollectible: true)
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", prefs);
-        Environment.SetEnvironmentVariable("http_proxy", proxy);
+        // No test reaches the game's real download address: without a server of its own, a closed port.
+        Environment.SetEnvironmentVariable("http_proxy", proxy ?? "http://127.0.0.1:1");
         Environment.SetEnvironmentVariable("INSTALLED_PACKAGES", installed);
         Console.SetOut(output);
         player = Activator.CreateInstance(LoadFromAssemblyName(new AssemblyName("Player")).GetType("Player"), scene);

@@ -20,6 +20,6 @@ namespace Stubs
 
         /// <summary>INSTALLED_PACKAGES: the package names installed on the device, comma-separated.</summary>
         public static bool IsInstalled(string package) =>
-            (Environment.GetEnvironmentVariable("INSTALLED_PACKAGES") ?? string.Empty).Split(',').Contains(package);
+            (Environment.GetEnvironmentVariable("INSTALLED_PACKAGES") ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries).Contains(package);
     }
 }

@@ -17,7 +17,11 @@ namespace UnityEngine
 
     public class WWW : IDisposable
     {
-        static readonly HttpClient client = new HttpClient();
+        // http_proxy is read at each launch: HttpClient's own default proxy is read once a process.
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler
+        {
+            Proxy = Environment.GetEnvironmentVariable("http_proxy") is string proxy ? new WebProxy(proxy) : null,
+        });
         readonly string url;
         readonly Task<HttpResponseMessage> request;
         byte[] body;
