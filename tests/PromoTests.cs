@@ -53,7 +53,7 @@ public class PromoTests
         Assert.DoesNotContain("NewGameAdsImage", game.Run("show"));
         Assert.DoesNotContain("NewGameAdsImage", Visits(game, 1));
         var shown = Visits(game, 1);
-        Assert.Contains("\nNewGameAdsImage image=none alpha=1 sprite=1.jpg\nCloseNewGame", shown);
+        Assert.Contains("\nNewGameAdsImage image=none alpha=1 sprite=1.jpg size=10.48x5.24\nCloseNewGame", shown);
         Assert.Contains("\nGrayBackground", shown);
 
         Assert.Contains("url market://details?id=com.example.one\n", game.Run("tap NewGameAdsImage", "wait 0.5"));
