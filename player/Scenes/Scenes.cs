@@ -76,7 +76,7 @@ static partial class Scenes
     static Sprite Art(string name)
     {
         var number = Regex.Match(name, @"\d+");
-        var texture = new Texture2D(1024, 1024) { name = number.Success ? number.Value : name };
+        var texture = new Texture2D { name = number.Success ? number.Value : name };
         return Sprite.Create(texture, new Rect(0, 0, 1024, 1024), new Vector2(0.5f, 0.5f), 100);
     }
 }

@@ -15,7 +15,6 @@ namespace Stubs
     {
         sealed class Routine
         {
-            public MonoBehaviour Owner;
             public IEnumerator Body;
             public int Frame;
             public float ResumeAt;
@@ -108,9 +107,10 @@ namespace Stubs
             }
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
+        /// <summary>Runs to the first yield now; the scene's routines end when it is unloaded.</summary>
+        internal static void StartCoroutine(IEnumerator body)
         {
-            var r = new Routine { Owner = owner, Body = body };
+            var r = new Routine { Body = body };
             routines.Add(r);
             Step(r);
         }

@@ -69,7 +69,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time => Engine.Time;
         public static float deltaTime => Engine.DeltaTime;
     }
 
@@ -78,7 +77,6 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random();
 
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     public static class Mathf

@@ -7,21 +7,17 @@ namespace UnityEngine
 {
     public class Texture2D : Object
     {
-        public int width, height;
         public byte[] bytes;
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
     public class Sprite : Object
     {
         public Bounds bounds { get; private set; }
-        public Texture2D texture { get; private set; }
 
         /// <summary>A sprite of that region at that many pixels per unit; it takes the texture's name.</summary>
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => new Sprite
         {
             name = texture.name,
-            texture = texture,
             bounds = new Bounds { size = new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0) },
         };
     }
@@ -40,12 +36,11 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public float speed { get; set; } = 1;
-        public int state { get; private set; }
-        public float normalizedTime { get; private set; }
 
+        // Nothing is drawn, so playing a state changes nothing that shows.
         public static int StringToHash(string name) => name.GetHashCode();
-        public void Play(int stateNameHash) => Play(stateNameHash, -1, 0);
-        public void Play(int stateNameHash, int layer, float normalizedTime) { state = stateNameHash; this.normalizedTime = normalizedTime; }
+        public void Play(int stateNameHash) { }
+        public void Play(int stateNameHash, int layer, float normalizedTime) { }
     }
 
     public class SpriteRenderer : Component

@@ -46,7 +46,7 @@ namespace UnityEngine
 
         public string text => Finish() == null ? string.Empty : System.Text.Encoding.UTF8.GetString(body);
 
-        public Texture2D texture => Finish() == null ? null : new Texture2D(0, 0) { name = new Uri(url).Segments[^1], bytes = body };
+        public Texture2D texture => Finish() == null ? null : new Texture2D { name = new Uri(url).Segments[^1], bytes = body };
 
         byte[] Finish()
         {
