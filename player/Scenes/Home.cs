@@ -12,11 +12,11 @@ static partial class Scenes
         Script<MainMenu>();
         Script<FireBaseNotification>();
         Script<Upgrade>();
-        Script<puzzleManager>(null, ("ques", 10), ("ans", 20), ("Q_images", 2), ("Ans_images", 3));
+        Script<puzzleManager>(("ques", 10), ("ans", 20), ("Q_images", 2), ("Ans_images", 3));
 
-        Button(Script<RateApp>().gameObject, -3, 4);
-        string[] shares = { "Exit", "Home", "facebook", "twitter", "googleplus" };
-        for (var i = 0; i < shares.Length; i++) Button(new GameObject(shares[i]), -7 + 2 * (i + (i > 1 ? 1 : 0)), 4);
+        GameObject[] shares = { new GameObject("Exit"), new GameObject("Home"), Script<RateApp>().gameObject,
+            new GameObject("facebook"), new GameObject("twitter"), new GameObject("googleplus") };
+        for (var i = 0; i < shares.Length; i++) Button(shares[i], -7 + 2 * i, 4);
 
         Script<GamePromoScript>();
         for (var i = 1; i <= 4; i++) Button(new GameObject("Game" + i), -9 + 2 * i, -4);

@@ -8,13 +8,13 @@ static partial class Scenes
     {
         Stage();
         // The numbers alone: the spelling picture that SpelOnly shows is not in this scene.
-        Script<NextButton>(null, ("Question_Img", 20)).Q1.SetActive(false);
+        Script<NextButton>(("Question_Img", 20)).Q1.SetActive(false);
     }
 
     static void CountOnly()
     {
         Stage();
-        var count = Script<Count>(null, ("Candy", 20));
+        var count = Script<Count>(("Candy", 20));
         count.nAnimatorCount.AddComponent<SpriteRenderer>();
         count.nAnimatorBackCount.AddComponent<SpriteRenderer>();
         foreach (var candy in count.Candy) candy.SetActive(false);
@@ -23,7 +23,7 @@ static partial class Scenes
     static void SpelOnly()
     {
         Stage();
-        var next = Script<NextButton>(null, ("Question_Img", 20));
+        var next = Script<NextButton>(("Question_Img", 20));
         // Start shows no picture of its own, so the scene opens on the first number's.
         next.Q1.GetComponent<Image>().sprite = next.Question_Img[0];
     }

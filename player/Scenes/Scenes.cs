@@ -3,11 +3,9 @@
 // objects and art: objects named after the field, with an Image and an Animator; sprites named by
 // the number in their field's name (sprite arrays 1..N); clips named after their field.
 using System;
-using System.Collections;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Stubs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -29,9 +27,9 @@ static partial class Scenes
     }
 
     /// <summary>An object holding the script, an AudioSource beside it, its fields wired.</summary>
-    static T Script<T>(string name = null, params (string field, int count)[] arrays) where T : MonoBehaviour
+    static T Script<T>(params (string field, int count)[] arrays) where T : MonoBehaviour
     {
-        var go = new GameObject(name ?? typeof(T).Name, typeof(AudioSource));
+        var go = new GameObject(typeof(T).Name, typeof(AudioSource));
         var script = go.AddComponent<T>();
         Wire(script, arrays);
         return script;
