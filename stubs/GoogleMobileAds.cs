@@ -81,8 +81,20 @@ namespace GoogleMobileAds.Api
 
     public class RewardBasedVideoAd
     {
-        public void LoadAd(AdRequest request, string adUnitId) { }
-        public bool IsLoaded() => false;
-        public void Show() { }
+        bool loaded;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            loaded = true;
+            Device.Print("ad rewarded video loaded " + adUnitId);
+        }
+
+        public bool IsLoaded() => loaded;
+
+        public void Show()
+        {
+            loaded = false;
+            Device.Print("ad rewarded video shown");
+        }
     }
 }
