@@ -44,7 +44,7 @@ public class PromoTests
 
     /// <summary>Home visits through the menu's button 13, each given time for its download; then show.</summary>
     static string Visits(Game game, int count) =>
-        game.Run(Enumerable.Repeat(new[] { "click changeScene 13", "wait 0.5" }, count).SelectMany(v => v).Append("show").ToArray());
+        game.Run(Enumerable.Repeat(new[] { "click changeScene 13", "wait 1" }, count).SelectMany(v => v).Append("show").ToArray());
 
     [Fact]
     public void TheThirdHomeVisitShowsThePromotionAndATapOpensItsStorePageThenTheNextEntryFollows()
