@@ -13,11 +13,16 @@ public class ExampleTests
     [Theory]
     [InlineData("Example01Scene")]
     [InlineData("Example03Scene")]
-    public void TheCellsShowCell0Onwards(string scene)
+    public void TheCellsShowCell0OnwardsAndFollowADrag(string scene)
     {
         var game = new Game(Game.NewPrefs(), scene);
         Assert.Equal($"scene {scene}\n", game.Run());
         Assert.Equal(new[] { "Cell 0", "Cell 1", "Cell 2", "Cell 3" }, Cells(game).Select(c => c.text));
+        game.Run("click OnDrag 10");
+        Assert.Equal(Enumerable.Range(7, 7).Select(i => "Cell " + i), Cells(game).Select(c => c.text));
+        // Past the end the position stops on the last of the twenty items.
+        game.Run("click OnDrag 50");
+        Assert.Equal(Enumerable.Range(16, 4).Select(i => "Cell " + i), Cells(game).Select(c => c.text));
     }
 
     [Fact]

@@ -1,7 +1,7 @@
 // The scroll-view UI library's example scenes: a scroll view with seven cells, each a UI object with
 // a Text and an Animator (and an Image in Example02), and the cooldown button with its soft mask. A
-// cell is pressed by its button: `click OnPressedCell <cell>`; the cooldown button by
-// `click OnPointerDown CooldownButton`.
+// cell is pressed by its button: `click OnPressedCell <cell>`; a drag is `click OnDrag <items>`; the
+// cooldown button by `click OnPointerDown CooldownButton`.
 using System;
 using System.Collections;
 using System.Linq;

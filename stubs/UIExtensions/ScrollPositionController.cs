@@ -1,6 +1,6 @@
 // Stand-in for the scroll-view UI library's ScrollPositionController (UnityEngine.UI.Extensions):
 // ScrollTo moves the position to an item over a time as frames pass, reporting each step, and
-// selects the item at the end.
+// selects the item at the end; OnDrag moves it at once.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI.Extensions
@@ -18,11 +18,21 @@ namespace UnityEngine.UI.Extensions
 
         public void ScrollTo(int index, float duration)
         {
-            target = System.Math.Clamp(index, 0, System.Math.Max(dataCount - 1, 0));
+            target = (int)Clamp(index);
             from = position;
             elapsed = 0;
             this.duration = duration;
         }
+
+        /// <summary>The drag, as the UI delivers it: the position moves by that many items.</summary>
+        public void OnDrag(int items)
+        {
+            position = Clamp(position + items);
+            OnUpdatePosition.Invoke(position);
+            OnItemSelected.Invoke((int)position);
+        }
+
+        float Clamp(float index) => System.Math.Clamp(index, 0, System.Math.Max(dataCount - 1, 0));
 
         void Update()
         {
