@@ -31,8 +31,8 @@ public class AdmobAds : MonoBehaviour
     /// </summary>
     static int count;
     /// <summary>
-    /// Set true by the loaded handler and false by the failed-to-load handler; both loaders send a
-    /// new load request only while it is true.
+    /// Set true by the loaded and the failed-to-load handlers, so a failed load is tried again on
+    /// the next call; both loaders send a new load request only while it is true.
     /// </summary>
     static bool AdbmobLoadFailed = true;
     /// <summary>
@@ -112,9 +112,7 @@ public class AdmobAds : MonoBehaviour
     {
         return new AdRequest.Builder()
                 .AddKeyword("game")
-            .SetGender(Gender.Male)
-            .SetBirthday(new DateTime(1986, 12, 06))
-            .TagForChildDirectedTreatment(false)
+            .TagForChildDirectedTreatment(true)
             .AddExtra("color_bg", "9B30FF")
             .Build();
     }
@@ -358,11 +356,11 @@ public class AdmobAds : MonoBehaviour
     }
 
     /// <summary>
-    /// Blocks further load requests from both loaders.
+    /// Lets the loaders send the failed request again on their next call.
     /// </summary>
     public static void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        AdbmobLoadFailed = false;
+        AdbmobLoadFailed = true;
     }
 
     public static void HandleInterstitialOpened(object sender, EventArgs args)

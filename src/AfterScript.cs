@@ -289,42 +289,42 @@ public class AfterScript : MonoBehaviour {
 			rfst = fst;
 			rsnd = getRandNo (fst, 1);
 			rtrd = getRandNo (fst, 2);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 			return;
 		}
 		if (sendSecondLevel == 1) {
 			rfst = getRandNo(fst, 2);
 			rsnd = fst;
 			rtrd = getRandNo (fst, 1);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 			return;
 		}
 		if (sendSecondLevel == 2) {
 			rfst = getRandNo(fst, 1);
 			rsnd = getRandNo (fst, 2);
 			rtrd = fst;
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 			return;
 		}
 		if (sendSecondLevel == 3) {
 			rfst = getRandNo(fst, 1);
 			rsnd = fst;
 			rtrd = getRandNo (fst, 2);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 			return;
 		}
 		if (sendSecondLevel == 4) {
 			rfst = getRandNo(fst, 2);
 			rsnd = getRandNo (fst, 1);
 			rtrd = fst;
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 			return;
 		}
 		if (sendSecondLevel == 5) {
 			rfst = fst;
 			rsnd = getRandNo (fst, 2);
 			rtrd = getRandNo (fst, 1);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 			return;
 		}
 	}
@@ -336,7 +336,7 @@ public class AfterScript : MonoBehaviour {
 			if (genNo==1) {
 				rand = Random.Range (1, 10);
 			} else {
-				rand = Random.Range (11, 20);
+				rand = Random.Range (11, 21);
 			}
 		} while (rand == fstNo);
 		return rand;

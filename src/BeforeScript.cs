@@ -238,7 +238,7 @@ public class BeforeScript: MonoBehaviour {
 
     void playAncAudio()
     {
-        int randomSound = Random.Range(1, 9);
+        int randomSound = Random.Range(1, 10);
 
         switch (randomSound)
         {
@@ -362,7 +362,7 @@ public class BeforeScript: MonoBehaviour {
             rsnd = getRandNo(fst, 1);
             rtrd = getRandNo(fst, 2);
 
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 1)
         {
@@ -370,7 +370,7 @@ public class BeforeScript: MonoBehaviour {
             rsnd = fst;
             rtrd = getRandNo(fst, 1);
 
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 2)
         {
@@ -378,7 +378,7 @@ public class BeforeScript: MonoBehaviour {
             rsnd = getRandNo(fst, 2);
             rtrd = fst;
 
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 3)
         {
@@ -386,7 +386,7 @@ public class BeforeScript: MonoBehaviour {
             rsnd = fst;
             rtrd = getRandNo(fst, 2);
 
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 4)
         {
@@ -394,7 +394,7 @@ public class BeforeScript: MonoBehaviour {
             rsnd = getRandNo(fst, 1);
             rtrd = fst;
 
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 5)
         {
@@ -402,7 +402,7 @@ public class BeforeScript: MonoBehaviour {
             rsnd = getRandNo(fst, 2);
             rtrd = getRandNo(fst, 1);
 
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
     }
 
@@ -421,7 +421,7 @@ public class BeforeScript: MonoBehaviour {
             }
             else
             {
-                randNo = Random.Range(11, 20);
+                randNo = Random.Range(11, 21);
             }
 
             if (randNo != fstNo)

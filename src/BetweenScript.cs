@@ -131,7 +131,7 @@ public class BetweenScript : MonoBehaviour
 
 	void playAncAudio ()
 	{
-		switch (Random.Range (1, 9)) {
+		switch (Random.Range (1, 10)) {
 		case 1:
 			GetComponent<AudioSource> ().PlayOneShot (Aud1, 35f);
 			break;
@@ -250,32 +250,32 @@ public class BetweenScript : MonoBehaviour
 			rfst = fst;
 			rsnd = getRandNo (fst, 1);
 			rtrd = getRandNo (fst, 2);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 		} else if (sendSecondLevel == 1) {
 			rfst = getRandNo (fst, 2);
 			rsnd = fst;
 			rtrd = getRandNo (fst, 1);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 		} else if (sendSecondLevel == 2) {
 			rfst = getRandNo (fst, 1);
 			rsnd = getRandNo (fst, 2);
 			rtrd = fst;
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 		} else if (sendSecondLevel == 3) {
 			rfst = getRandNo (fst, 1);
 			rsnd = fst;
 			rtrd = getRandNo (fst, 2);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 		} else if (sendSecondLevel == 4) {
 			rfst = getRandNo (fst, 2);
 			rsnd = getRandNo (fst, 1);
 			rtrd = fst;
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 		} else if (sendSecondLevel == 5) {
 			rfst = fst;
 			rsnd = getRandNo (fst, 2);
 			rtrd = getRandNo (fst, 1);
-			sendSecondLevel = Random.Range (0, 5);
+			sendSecondLevel = Random.Range (0, 6);
 		}
 	}
 
@@ -288,7 +288,7 @@ public class BetweenScript : MonoBehaviour
 			if (genNo == 1) {
 				RetNo = Random.Range (1, 10);
 			} else {
-				RetNo = Random.Range (11, 20);
+				RetNo = Random.Range (11, 21);
 			}
 		} while (RetNo == fstNo);
 

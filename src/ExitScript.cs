@@ -9,7 +9,7 @@ public class ExitScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetKeyDown(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape) && Application.loadedLevelName != "Home"){
 			Application.LoadLevel ("Home");
 		}
 

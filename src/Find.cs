@@ -197,7 +197,7 @@ public class Find : MonoBehaviour
 
     void playAncAudio()
     {
-        int ancNo = UnityEngine.Random.Range(1, 9);
+        int ancNo = UnityEngine.Random.Range(1, 10);
 
         switch (ancNo)
         {
@@ -279,7 +279,7 @@ public class Find : MonoBehaviour
 
         if (purchaseStatus == 11) //already purchased
         {
-            firstRand = UnityEngine.Random.Range(1, 20);
+            firstRand = UnityEngine.Random.Range(1, 21);
         }
 
 
@@ -353,42 +353,42 @@ public class Find : MonoBehaviour
             rfst = fst;
             rsnd = getRandNo(fst, 1);
             rtrd = getRandNo(fst, 2);
-            sendSecondLevel = UnityEngine.Random.Range(0,5);
+            sendSecondLevel = UnityEngine.Random.Range(0,6);
         }
         else if(sendSecondLevel==1)
         {
             rfst = getRandNo(fst, 2);
             rsnd = fst;
             rtrd = getRandNo(fst, 1);
-            sendSecondLevel = UnityEngine.Random.Range(0, 5);
+            sendSecondLevel = UnityEngine.Random.Range(0, 6);
         }
         else if(sendSecondLevel==2)
         {
             rfst = getRandNo(fst, 1);
             rsnd = getRandNo(fst, 2);
             rtrd = fst;
-            sendSecondLevel = UnityEngine.Random.Range(0, 5);
+            sendSecondLevel = UnityEngine.Random.Range(0, 6);
         }
         else if(sendSecondLevel==3)
         {
             rfst = getRandNo(fst, 1);
             rsnd = fst;
             rtrd = getRandNo(fst, 2);
-            sendSecondLevel = UnityEngine.Random.Range(0, 5);
+            sendSecondLevel = UnityEngine.Random.Range(0, 6);
         }
         else if (sendSecondLevel == 4)
         {
             rfst = getRandNo(fst, 2);
             rsnd = getRandNo(fst, 1);
             rtrd = fst;
-            sendSecondLevel = UnityEngine.Random.Range(0, 5);
+            sendSecondLevel = UnityEngine.Random.Range(0, 6);
         }
         else if (sendSecondLevel == 5)
         {
             rfst = fst;
             rsnd = getRandNo(fst, 2);
             rtrd = getRandNo(fst, 1);
-            sendSecondLevel = UnityEngine.Random.Range(0, 5);
+            sendSecondLevel = UnityEngine.Random.Range(0, 6);
         }
 
        
@@ -417,7 +417,7 @@ public class Find : MonoBehaviour
 
                 if (purchaseStatus == 11) //already purchased
                 {
-                    rndNo = UnityEngine.Random.Range(11, 20);
+                    rndNo = UnityEngine.Random.Range(11, 21);
                 }
             }
         }

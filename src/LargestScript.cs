@@ -274,7 +274,7 @@ public class LargestScript : MonoBehaviour {
         
 		int sprOrder1 = Random.Range (1, 10);
 		if (y == 11) {
-			sprOrder1 = Random.Range (1, 20);
+			sprOrder1 = Random.Range (1, 21);
 		}
 		Image sr1 = srAniQ1.GetComponent<Image> ();
 		sr1.enabled = true;
@@ -286,7 +286,7 @@ public class LargestScript : MonoBehaviour {
 		do {
 			sprOrder2 = Random.Range (1, 10);
 			if (y == 11) {
-				sprOrder2 = Random.Range (1, 20);
+				sprOrder2 = Random.Range (1, 21);
 			}
 		} while (sprOrder1 == sprOrder2);
 		Image sr2 = srAniQ2.GetComponent<Image> ();
@@ -300,7 +300,7 @@ public class LargestScript : MonoBehaviour {
 		do {
 			sprOrder3 = Random.Range (1, 10);
 			if (y == 11) {
-				sprOrder3 = Random.Range (1, 20);
+				sprOrder3 = Random.Range (1, 21);
 			}
 		} while (sprOrder1 == sprOrder3|| sprOrder2 == sprOrder3);
 		Image sr3 = srAniQ3.GetComponent<Image> ();
@@ -314,7 +314,7 @@ public class LargestScript : MonoBehaviour {
 		do {
 			sprOrder4 = Random.Range (1, 10);
 			if (y == 11) {
-				sprOrder4 = Random.Range (1, 20);
+				sprOrder4 = Random.Range (1, 21);
 			}
 		} while (sprOrder1 == sprOrder4 || sprOrder2 == sprOrder4 || sprOrder3 == sprOrder4);
 		Image sr4 = srAniQ4.GetComponent<Image> ();

@@ -71,6 +71,9 @@ try{
 		if (TextureDownloadedFromUrl == false) {
 			 WWW www = new WWW("http://www.ixtevik.com/NewGameAds/"+loadAdsInt+".jpg");
              yield return www;
+             // On a network or server error nothing is stored and the index stays, so the same
+             // picture is fetched again next cycle.
+             if (www.error != null) { www.Dispose(); yield break; }
 
              UpdatedTexture = www.texture;
              www.Dispose();
@@ -156,6 +159,9 @@ try{
 	IEnumerator setImage() { 
              WWW www = new WWW("http://www.ixtevik.com/NewGameAds/"+loadAdsInt+".jpg");
              yield return www;
+             // On a network or server error nothing is stored and the index stays, so the same
+             // picture is fetched again next cycle.
+             if (www.error != null) { www.Dispose(); yield break; }
 
              UpdatedTexture = www.texture;
              www.Dispose();

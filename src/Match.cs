@@ -163,7 +163,7 @@ public class Match : MonoBehaviour {
 
     void playAncAudio()
     {
-        switch (UnityEngine.Random.Range(1, 9))
+        switch (UnityEngine.Random.Range(1, 10))
         {
             case 1:
                 GetComponent<AudioSource>().PlayOneShot(Aud1, 35);
@@ -231,28 +231,28 @@ public class Match : MonoBehaviour {
         int rnd2 = Random.Range(1, 10);
         if (purchased == 11)
         {
-            rnd1 = Random.Range(1, 20);
-            rnd2 = Random.Range(1, 20);
+            rnd1 = Random.Range(1, 21);
+            rnd2 = Random.Range(1, 21);
         }
         while (rnd1 == rnd2)
         {
             rnd2 = Random.Range(1, 10);
             if (purchased == 11)
             {
-                rnd2 = Random.Range(1, 20);
+                rnd2 = Random.Range(1, 21);
             }
         }
         int rnd3 = Random.Range(1, 10);
         if (purchased == 11)
         { 
-            rnd3 = Random.Range(1, 20);
+            rnd3 = Random.Range(1, 21);
         }
         while ((rnd1 == rnd3) || (rnd2 == rnd3))
         {
             rnd3 = Random.Range(1, 10);
             if (purchased == 11)
             {
-                rnd3 = Random.Range(1, 20);
+                rnd3 = Random.Range(1, 21);
             }
         }
         Image imgA1 = srAniA1.GetComponent<Image>();

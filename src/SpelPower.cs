@@ -279,8 +279,8 @@ public class SpelPower : MonoBehaviour
     private void playAncAudio()
     {
         // The int overload of Random.Range excludes its upper bound, so randomAud falls between 1
-        // and 8.
-        int randomAud = Random.Range(1, 9);
+        // and 9.
+        int randomAud = Random.Range(1, 10);
         switch (randomAud)
         {
             case 1:
@@ -361,12 +361,12 @@ public class SpelPower : MonoBehaviour
         int matheditionCheck = PlayerPrefs.GetInt("Purchsed123", 0);
         matheditionCheck = 11;
         matchGreatAni.SetActive(false);   // hide great animation
-        // Random.Range's upper bound is exclusive, so the question number is 1 to 9, or 1 to 19
+        // Random.Range's upper bound is exclusive, so the question number is 1 to 9, or 1 to 20
         // when matheditionCheck is 11.
         int randNo = Random.Range(1, 10);
         if (matheditionCheck == 11)
         {
-            randNo = Random.Range(1, 20);
+            randNo = Random.Range(1, 21);
         }
         // Setting the sprite and restarting state 0 of each child Animator replays the entry
         // animation for the new picture.
@@ -416,48 +416,48 @@ public class SpelPower : MonoBehaviour
             rfst = fst;
             rsnd = getRandNo(fst, 1);
             rtrd = getRandNo(fst, 2);
-            // Random.Range(0, 5) yields 0 to 4.
-            sendSecondLevel = Random.Range(0, 5);
+            // Random.Range(0, 6) yields 0 to 5.
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 1)
         {
             rfst = getRandNo(fst, 2);
             rsnd = fst;
             rtrd = getRandNo(fst, 1);
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 2)
         {
             rfst = getRandNo(fst, 1);
             rsnd = getRandNo(fst, 2);
             rtrd = fst;
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 3)
         {
             rfst = getRandNo(fst, 1);
             rsnd = fst;
             rtrd = getRandNo(fst, 2);
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 4)
         {
             rfst = getRandNo(fst, 2);
             rsnd = getRandNo(fst, 1);
             rtrd = fst;
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
         else if (sendSecondLevel == 5)
         {
             rfst = fst;
             rsnd = getRandNo(fst, 2);
             rtrd = getRandNo(fst, 1);
-            sendSecondLevel = Random.Range(0, 5);
+            sendSecondLevel = Random.Range(0, 6);
         }
     }
     /// <summary>
     /// Draws until the number differs from fstNo. genNo 1 uses 1 to 4 (1 to 9 when matheditionCheck
-    /// is 11), and any other genNo uses 6 to 9 (11 to 19). The two ranges don't overlap and each
+    /// is 11), and any other genNo uses 6 to 9 (11 to 20). The two ranges don't overlap and each
     /// excludes fstNo, so the three slots never repeat a number. Each range holds at least two
     /// values, so the loop always ends.
     /// </summary>
@@ -478,7 +478,7 @@ public class SpelPower : MonoBehaviour
             {
                 randNo = Random.Range(6, 10);
                 if (matheditionCheck == 11)
-                    randNo = Random.Range(11, 20);
+                    randNo = Random.Range(11, 21);
             }
             if (randNo != fstNo)
             {

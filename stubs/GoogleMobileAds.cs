@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): no real ads. A load is
-// answered at once through the ad's events and printed; Show prints that the ad was shown, after
-// which it is no longer loaded.
+// answered at once through the ad's events and printed, with "child-directed" when the request is
+// tagged so; Show prints that the ad was shown, after which it is no longer loaded.
 using System;
 using System.Collections.Generic;
 using Stubs;
@@ -9,7 +9,6 @@ namespace GoogleMobileAds.Api
 {
     public enum AdSize { SmartBanner }
     public enum AdPosition { Top }
-    public enum Gender { Male }
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
@@ -24,14 +23,17 @@ namespace GoogleMobileAds.Api
 
     public class AdRequest
     {
+        bool childDirected;
+
+        public override string ToString() => childDirected ? " child-directed" : "";
+
         public class Builder
         {
+            bool childDirected;
             public Builder AddKeyword(string keyword) => this;
-            public Builder SetGender(Gender gender) => this;
-            public Builder SetBirthday(DateTime birthday) => this;
-            public Builder TagForChildDirectedTreatment(bool tag) => this;
+            public Builder TagForChildDirectedTreatment(bool tag) { childDirected = tag; return this; }
             public Builder AddExtra(string key, string value) => this;
-            public AdRequest Build() => new AdRequest();
+            public AdRequest Build() => new AdRequest { childDirected = childDirected };
         }
     }
 
@@ -53,7 +55,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             loaded = true;
-            Device.Print("ad interstitial loaded " + adUnitId);
+            Device.Print("ad interstitial loaded " + adUnitId + request);
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
 
@@ -86,7 +88,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             loaded = true;
-            Device.Print("ad rewarded video loaded " + adUnitId);
+            Device.Print("ad rewarded video loaded " + adUnitId + request);
         }
 
         public bool IsLoaded() => loaded;

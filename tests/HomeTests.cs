@@ -85,6 +85,11 @@ public class HomeTests
         var game = new Game(Game.NewPrefs());
         var shown = Enumerable.Range(1, 8).Where(_ => game.Run("click changeScene 1", "key Escape").Contains("ad interstitial shown")).ToArray();
         Assert.Equal(new[] { 4, 6, 8 }, shown);
+
+        // The ad service reports a failed load (no network, no fill) this way; the stand-in never does.
+        game.Type("AdmobAds").GetMethod("HandleInterstitialFailedToLoad").Invoke(null, new object[] { null, null });
+        Assert.Contains("ad interstitial loaded ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_AD_UNIT_ID child-directed\n", game.Run("click changeScene 1", "key Escape"));
+        Assert.Contains("ad interstitial shown", game.Run("click changeScene 1", "key Escape"));
     }
 
     [Fact]

@@ -66,13 +66,13 @@ public class LearningTests
             for (var i = 1; i < rights; i++)
             {
                 text = Answer(game, board, true);
-                Assert.Matches("sound Aud[1-8]\n", text);
+                Assert.Matches("sound Aud[1-9]\n", text);
                 board = Shown(text);
                 Assert.DoesNotContain(null, board.Values);
                 Assert.DoesNotContain("matchGreatAni", board.Keys);
             }
             text = Answer(game, board, true);
-            Assert.Matches("sound Aud[1-8]\n", text);
+            Assert.Matches("sound Aud[1-9]\n", text);
             Assert.Equal(reward, Shown(text)["matchGreatAni"]);
             Assert.Null(Shown(text)["srAniQ1"]);
             Assert.Contains("\n_BG_Monkey image=none alpha=1\n", game.Run("wait 0.5", "show"));
@@ -101,7 +101,7 @@ public class LearningTests
                 var b = Array.FindIndex(bottom, s => board[s] == board[top[a]]);
                 text = game.Run($"click Click_Event {2 + a}", $"click Click_Event {5 + b}", "show");
                 Assert.Contains(Says(board[top[a]]), text);
-                Assert.Matches("sound Aud[1-8]\n", text);
+                Assert.Matches("sound Aud[1-9]\n", text);
                 Assert.Null(Shown(text)[top[a]]);
                 Assert.Null(Shown(text)[bottom[b]]);
             }

@@ -74,15 +74,18 @@ public class PromoTests
         Assert.Contains("url market://details?id=com.example.two\n", game.Run("tap NewGameAdsImage"));
     }
 
-    [Fact]
-    public void AFailedNameRequestShowsNothingAndTheSameEntryIsTriedAgain()
+    [Theory]
+    [InlineData("/NewGameAds/1.txt", 3)]
+    [InlineData("/NewGameAds/1.jpg", 2)]
+    public void AFailedRequestShowsNothingAndTheSameEntryIsTriedAgain(string failed, int visitsToShow)
     {
         var files = Entries();
-        files.Remove("/NewGameAds/1.txt");
+        var body = files[failed];
+        files.Remove(failed);
         var game = Launch(files);
         Assert.DoesNotContain("NewGameAdsImage", Visits(game, 3));
 
-        files["/NewGameAds/1.txt"] = "com.example.one";
-        Assert.Contains("sprite=1.jpg", Visits(game, 3));
+        files[failed] = body;
+        Assert.Contains("sprite=1.jpg", Visits(game, visitsToShow));
     }
 }
