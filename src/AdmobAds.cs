@@ -34,7 +34,7 @@ public class AdmobAds : MonoBehaviour
     /// Set true by the loaded and the failed-to-load handlers, so a failed load is tried again on
     /// the next call; both loaders send a new load request only while it is true.
     /// </summary>
-    static bool AdbmobLoadFailed = true;
+    static bool AdmobLoadFailed = true;
     /// <summary>
     /// Not saved, so the home interval starts from 0 on each run.
     /// </summary>
@@ -141,7 +141,7 @@ public class AdmobAds : MonoBehaviour
             return;
         }
 
-        if (interstitial != null && !interstitial.IsLoaded() && AdbmobLoadFailed)
+        if (interstitial != null && !interstitial.IsLoaded() && AdmobLoadFailed)
         {
             interstitial.LoadAd(createAdRequest());
         }
@@ -254,7 +254,7 @@ public class AdmobAds : MonoBehaviour
             return;
         }
 
-        if (interstitial != null && !interstitial.IsLoaded() && AdbmobLoadFailed)
+        if (interstitial != null && !interstitial.IsLoaded() && AdmobLoadFailed)
         {
             interstitial.LoadAd(createAdRequest());
         }
@@ -352,7 +352,7 @@ public class AdmobAds : MonoBehaviour
     /// </summary>
     public static void HandleInterstitialLoaded(object sender, EventArgs args)
     {
-        AdbmobLoadFailed = true;
+        AdmobLoadFailed = true;
     }
 
     /// <summary>
@@ -360,7 +360,7 @@ public class AdmobAds : MonoBehaviour
     /// </summary>
     public static void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        AdbmobLoadFailed = true;
+        AdmobLoadFailed = true;
     }
 
     public static void HandleInterstitialOpened(object sender, EventArgs args)

@@ -273,12 +273,12 @@ public class AfterScript : MonoBehaviour {
 		srA3.enabled = true;
 		srA3.sprite = getSprite (rno3);
 
-		Animator wka1 = srAniA1.GetComponentInChildren<Animator> ();
-		wka1.Play (0);
-		Animator wka2 = srAniA2.GetComponentInChildren<Animator> ();
-		wka2.Play (0);
-		Animator wka3 = srAniA3.GetComponentInChildren<Animator> ();
-		wka3.Play (0);
+		Animator animA1 = srAniA1.GetComponentInChildren<Animator> ();
+		animA1.Play (0);
+		Animator animA2 = srAniA2.GetComponentInChildren<Animator> ();
+		animA2.Play (0);
+		Animator animA3 = srAniA3.GetComponentInChildren<Animator> ();
+		animA3.Play (0);
 	}
 
 	private void setSecondRnd(int fst, out int rfst, out int rsnd, out int rtrd){

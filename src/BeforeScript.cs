@@ -185,8 +185,8 @@ public class BeforeScript: MonoBehaviour {
                  if (correctCount <5)
                 {
                     matchCorrectAni.SetActive(true);
-                    Animator mtch = matchCorrectAni.GetComponentInChildren<Animator>();
-                    mtch.Play(0);
+                    Animator anim = matchCorrectAni.GetComponentInChildren<Animator>();
+                    anim.Play(0);
                     setBGforMonkey(false);
                 }
                 else
@@ -229,8 +229,8 @@ public class BeforeScript: MonoBehaviour {
 
             setGreatSprite();
             matchGreatAni.SetActive(true);
-            Animator mtch = matchGreatAni.GetComponentInChildren<Animator>();
-            mtch.Play(0);
+            Animator anim = matchGreatAni.GetComponentInChildren<Animator>();
+            anim.Play(0);
           
             correctCount = 0;
         }
@@ -312,15 +312,15 @@ public class BeforeScript: MonoBehaviour {
         //Set first Cell sprite
 
         int randomNo = Random.Range(2, 20);
-        Image sExam = srAniQ1.GetComponent<Image>();
-        sExam.enabled = true;
-        sExam.sprite = getSpriteQ(randomNo);
-        Animator sExamQ = srAniQ1.GetComponentInChildren<Animator>();
-        sExamQ.Play(0);
+        Image imgQ1 = srAniQ1.GetComponent<Image>();
+        imgQ1.enabled = true;
+        imgQ1.sprite = getSpriteQ(randomNo);
+        Animator animQ1 = srAniQ1.GetComponentInChildren<Animator>();
+        animQ1.Play(0);
 
         srQ2.enabled = true;
-        Animator sQ2 = srAniQ2.GetComponentInChildren<Animator>();
-        sQ2.Play(0);
+        Animator animQ2 = srAniQ2.GetComponentInChildren<Animator>();
+        animQ2.Play(0);
 
 
         //Calling level wise sorting
@@ -342,12 +342,12 @@ public class BeforeScript: MonoBehaviour {
         A3.sprite = getSprite(trdVal);
 
         //Play sprite animation
-        Animator s3 = srAniA1.GetComponentInChildren<Animator>();
-        s3.Play(0);
-        Animator s4 = srAniA2.GetComponentInChildren<Animator>();
-        s4.Play(0);
-        Animator s5 = srAniA3.GetComponentInChildren<Animator>();
-        s5.Play(0);
+        Animator animA1 = srAniA1.GetComponentInChildren<Animator>();
+        animA1.Play(0);
+        Animator animA2 = srAniA2.GetComponentInChildren<Animator>();
+        animA2.Play(0);
+        Animator animA3 = srAniA3.GetComponentInChildren<Animator>();
+        animA3.Play(0);
     }
 
     void setSecondRnd(int fst, out int rfst, out int rsnd, out int rtrd)

@@ -91,8 +91,8 @@ public class BetweenScript : MonoBehaviour
 				
 				if (correctCount < 5) {
 					matchCorrectAni.SetActive (true);
-					Animator anM2 = matchCorrectAni.gameObject.GetComponentInChildren<Animator> ();
-					anM2.Play (0);
+					Animator anim = matchCorrectAni.gameObject.GetComponentInChildren<Animator> ();
+					anim.Play (0);
 					setBGforMonkey (false);
 				} else {
 					setBGforMonkey (true);
@@ -123,8 +123,8 @@ public class BetweenScript : MonoBehaviour
 			srA3.enabled = false;
 			setGreatSprite ();
 			matchGreatAni.SetActive (true);
-			Animator anM3 = matchGreatAni.gameObject.GetComponentInChildren<Animator> ();
-			anM3.Play (0);
+			Animator anim = matchGreatAni.gameObject.GetComponentInChildren<Animator> ();
+			anim.Play (0);
 			correctCount = 0;
 		}
 	}
@@ -221,24 +221,24 @@ public class BetweenScript : MonoBehaviour
 
 		setSecondRnd (fstQ + 1, out rfst, out rsnd, out rtrd);
 
-		Image actMm1 = srAniA1.GetComponent<Image> ();
-		actMm1.enabled = true;
-		actMm1.sprite = getSprite (rfst);
+		Image imgA1 = srAniA1.GetComponent<Image> ();
+		imgA1.enabled = true;
+		imgA1.sprite = getSprite (rfst);
 
-		Image actMm2 = srAniA2.GetComponent<Image> ();
-		actMm2.enabled = true;
-		actMm2.sprite = getSprite (rsnd);
+		Image imgA2 = srAniA2.GetComponent<Image> ();
+		imgA2.enabled = true;
+		imgA2.sprite = getSprite (rsnd);
 
-		Image actMm3 = srAniA3.GetComponent<Image> ();
-		actMm3.enabled = true;
-		actMm3.sprite = getSprite (rtrd);
+		Image imgA3 = srAniA3.GetComponent<Image> ();
+		imgA3.enabled = true;
+		imgA3.sprite = getSprite (rtrd);
 
-		Animator AnimMm1 = srAniA1.gameObject.GetComponentInChildren<Animator> ();
-		AnimMm1.Play (0);
-		Animator AnimMm2 = srAniA2.gameObject.GetComponentInChildren<Animator> ();
-		AnimMm2.Play (0);
-		Animator AnimMm3 = srAniA3.gameObject.GetComponentInChildren<Animator> ();
-		AnimMm3.Play (0);
+		Animator animA1 = srAniA1.gameObject.GetComponentInChildren<Animator> ();
+		animA1.Play (0);
+		Animator animA2 = srAniA2.gameObject.GetComponentInChildren<Animator> ();
+		animA2.Play (0);
+		Animator animA3 = srAniA3.gameObject.GetComponentInChildren<Animator> ();
+		animA3.Play (0);
 	}
 
 	void setSecondRnd (int fst, out int rfst, out int rsnd, out int rtrd)

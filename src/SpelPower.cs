@@ -230,8 +230,8 @@ public class SpelPower : MonoBehaviour
             if (ftSr.sprite.name == srQ1.sprite.name)
             {
                 matchCorrectAni.SetActive(true);
-                Animator icAni = matchCorrectAni.GetComponentInChildren<Animator>();
-                icAni.Play(0);
+                Animator correctAni = matchCorrectAni.GetComponentInChildren<Animator>();
+                correctAni.Play(0);
                 playAncAudio();
                 // Hides the chosen answer. When the count is still 5 or less, refreshValues below
                 // turns it back on at once, so it stays hidden only on the reward path.

@@ -60,17 +60,17 @@ public class puzzleManager : MonoBehaviour {
         currentAnswer = Ans;
         // The int overload excludes the upper bound, so the slot is 0, 1 or 2; Ans_images needs at
         // least three entries.
-        int correcrAnsPos = Random.Range(0, 3);
+        int correctAnsPos = Random.Range(0, 3);
 
-        Ans_images[correcrAnsPos].sprite = ans[Ans - 1];
+        Ans_images[correctAnsPos].sprite = ans[Ans - 1];
         Debug.Log("Reseult = " + Ans.ToString());
         // The object name holds the slot's number, which is what checkAnswer compares.
-        Ans_images[correcrAnsPos].gameObject.name = Ans.ToString();
+        Ans_images[correctAnsPos].gameObject.name = Ans.ToString();
         for (int i = 0; i < Ans_images.Length; i++)
         {
 
 
-            if (i != correcrAnsPos)
+            if (i != correctAnsPos)
             {
                 int opts;
                 do
