@@ -141,7 +141,7 @@ public class AfterScript : MonoBehaviour {
 	private void checkMatch() {
 		if (ftSr != null) {
 			int matchIndex = 0;
-			bool res = int.TryParse(srQ1.sprite.name, out matchIndex);
+			int.TryParse(srQ1.sprite.name, out matchIndex);
 			if (ftSr.sprite.name == (matchIndex + 1).ToString ()) {
 				if (correctCount < 5) {
 					matchCorrectAni.SetActive (true);

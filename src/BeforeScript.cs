@@ -176,7 +176,7 @@ public class BeforeScript: MonoBehaviour {
         if (ftSr != null)
         {
             int spriteQ_str;
-            bool Result = int.TryParse(srQ1.sprite.name, out spriteQ_str);
+            int.TryParse(srQ1.sprite.name, out spriteQ_str);
 
            
 

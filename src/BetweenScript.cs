@@ -85,7 +85,7 @@ public class BetweenScript : MonoBehaviour
 	{
 		if (ftSr != null) {
 			int fstSrSp;
-			bool srSpNo = int.TryParse (srQ1.sprite.name, out fstSrSp);
+			int.TryParse (srQ1.sprite.name, out fstSrSp);
 
 			if (ftSr.sprite.name == (fstSrSp + 1).ToString ()) {
 				

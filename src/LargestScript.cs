@@ -138,19 +138,19 @@ public class LargestScript : MonoBehaviour {
         if (ftSr != null)
         {
             int firstCall;
-            bool convert = int.TryParse(ftSr.sprite.name, out firstCall);
+            int.TryParse(ftSr.sprite.name, out firstCall);
 
             int sr1Call;
-            convert = int.TryParse(srQ1.sprite.name, out sr1Call);
+            int.TryParse(srQ1.sprite.name, out sr1Call);
 
             int sr2Call;
-            convert = int.TryParse(srQ2.sprite.name, out sr2Call);
+            int.TryParse(srQ2.sprite.name, out sr2Call);
 
             int sr3Call;
-            convert = int.TryParse(srQ3.sprite.name, out sr3Call);
+            int.TryParse(srQ3.sprite.name, out sr3Call);
 
             int sr4Call;
-            convert = int.TryParse(srQ4.sprite.name, out sr4Call);
+            int.TryParse(srQ4.sprite.name, out sr4Call);
 
 
             if ((spriteCall == 1 && firstCall > sr2Call && firstCall > sr3Call && firstCall > sr4Call ) || (spriteCall == 2 && firstCall > sr1Call && firstCall > sr3Call && firstCall > sr4Call) || (spriteCall == 3 && firstCall > sr1Call && firstCall > sr2Call && firstCall > sr4Call) || (spriteCall == 4 && firstCall > sr1Call && firstCall > sr2Call && firstCall > sr3Call) )

@@ -115,12 +115,11 @@ public class SmallestScript : MonoBehaviour
 		int qm, nq1, nq2, nq3, nq4;
 		if (ftSr != null)
 		{
-			bool chCond1, chCond2, chCond3, chCond4;
-			chCond1 = int.TryParse(ftSr.sprite.name, out qm);
-			chCond2 = int.TryParse(srQ1.sprite.name, out nq1);
-			chCond3 = int.TryParse(srQ2.sprite.name, out nq2);
-			chCond4 = int.TryParse(srQ3.sprite.name, out nq3);
-			chCond4 = int.TryParse(srQ4.sprite.name, out nq4);
+			int.TryParse(ftSr.sprite.name, out qm);
+			int.TryParse(srQ1.sprite.name, out nq1);
+			int.TryParse(srQ2.sprite.name, out nq2);
+			int.TryParse(srQ3.sprite.name, out nq3);
+			int.TryParse(srQ4.sprite.name, out nq4);
 
 			if ((spriteCall == 1 && qm < nq2 && qm < nq3 && qm < nq4) ||
 				(spriteCall == 2 && qm < nq1 && qm < nq3 && qm < nq4) ||
